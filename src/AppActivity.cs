@@ -223,7 +223,7 @@ namespace MivaDex
         /// </summary>
         void CheckUpdate(string Version)
         {
-            AlertDialog.Builder oDialogBuilder = new AlertDialog.Builder(this);
+            Android.App.AlertDialog.Builder oDialogBuilder = new Android.App.AlertDialog.Builder(this);
             oDialogBuilder.SetTitle(Resources.GetText(Resource.String.update));
             oDialogBuilder.SetMessage(string.Format(Resources.GetText(Resource.String.update_message), Version));
             oDialogBuilder.SetCancelable(false);

@@ -3,21 +3,14 @@ using System.Collections.Generic;
 using Android.App;
 using Android.OS;
 using Android.Support.Design.Widget;
-using Android.Support.V4.Content;
 using Android.Support.V4.Widget;
 using Android.Views;
 using Android.Widget;
-using ClassSigmaHRIS;
 using Newtonsoft.Json;
-using ServiceReferenceSigmaHRIS;
-using ClassDecimalSettings;
 using System.Data;
 using Android.Content;
-using Android.Animation;
 using Android.Views.Animations;
 using System.ServiceModel;
-using Android.Provider;
-using Java.IO;
 
 namespace MivaDex
 {

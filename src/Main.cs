@@ -14,8 +14,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Android.Net;
-using Android.Database;
-using Android.Provider;
 
 namespace MivaDex
 {
