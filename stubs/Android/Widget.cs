@@ -303,14 +303,21 @@ namespace Android.Widget
     public class ListView : AdapterView
     {
         private readonly List<View> Rows = new List<View>();
+        private BaseAdapter RowsAdapter;
 
         public ListView(Context oContext) : base(oContext)
         {
         }
 
-        /// <summary>Lays out the rows: each from the adapter's GetView, handing back the previous row view to reuse.</summary>
+        /// <summary>Lays out the rows: each from the adapter's GetView, handing back the previous row view to reuse.
+        /// As on Android, a new adapter never gets row views made by the one before it.</summary>
         public List<View> BindRows()
         {
+            if (RowsAdapter != Adapter)
+            {
+                Rows.Clear();
+                RowsAdapter = Adapter;
+            }
             int oCount = Adapter == null ? 0 : Adapter.Count;
             for (int i = 0; i < oCount; i++)
             {
