@@ -788,30 +788,6 @@ namespace SigmaHRIS_Android
 			// aapt resource value: 0x7F060003
 			public const int AttendanceCode = 2131099651;
 			
-			// aapt resource value: 0x7F060004
-			public const int AttendanceInfoLabel = 2131099652;
-			
-			// aapt resource value: 0x7F060005
-			public const int BalanceDebt = 2131099653;
-			
-			// aapt resource value: 0x7F060006
-			public const int BalanceEmerge = 2131099654;
-			
-			// aapt resource value: 0x7F060007
-			public const int BalanceRemaining = 2131099655;
-			
-			// aapt resource value: 0x7F060008
-			public const int BalanceRequest = 2131099656;
-			
-			// aapt resource value: 0x7F060009
-			public const int BPJSKesehatan = 2131099657;
-			
-			// aapt resource value: 0x7F06000A
-			public const int BPJSKetenagakerjaan = 2131099658;
-			
-			// aapt resource value: 0x7F06000B
-			public const int BreakDuration = 2131099659;
-			
 			// aapt resource value: 0x7F06000C
 			public const int CancelButton = 2131099660;
 			
@@ -857,17 +833,8 @@ namespace SigmaHRIS_Android
 			// aapt resource value: 0x7F06001A
 			public const int ClaimRequestPaymentAmount = 2131099674;
 			
-			// aapt resource value: 0x7F06001B
-			public const int ClaimRequestProvider = 2131099675;
-			
-			// aapt resource value: 0x7F06001C
-			public const int ClaimRequestRelationType = 2131099676;
-			
 			// aapt resource value: 0x7F06001D
 			public const int ClaimRequestRequestAmount = 2131099677;
-			
-			// aapt resource value: 0x7F06001E
-			public const int Comment = 2131099678;
 			
 			// aapt resource value: 0x7F06001F
 			public const int CommunicationErrorWithServer = 2131099679;
@@ -896,17 +863,8 @@ namespace SigmaHRIS_Android
 			// aapt resource value: 0x7F060027
 			public const int DutyOnTime = 2131099687;
 			
-			// aapt resource value: 0x7F060028
-			public const int Employee = 2131099688;
-			
-			// aapt resource value: 0x7F060029
-			public const int EmploymentStatus = 2131099689;
-			
 			// aapt resource value: 0x7F06002A
 			public const int EmptyInputValidationMessage = 2131099690;
-			
-			// aapt resource value: 0x7F06002B
-			public const int EndDate = 2131099691;
 			
 			// aapt resource value: 0x7F06002C
 			public const int error = 2131099692;
@@ -932,9 +890,6 @@ namespace SigmaHRIS_Android
 			// aapt resource value: 0x7F060033
 			public const int exc_002 = 2131099699;
 			
-			// aapt resource value: 0x7F060034
-			public const int HoursMinutes = 2131099700;
-			
 			// aapt resource value: 0x7F060035
 			public const int InformationVersion = 2131099701;
 			
@@ -949,9 +904,6 @@ namespace SigmaHRIS_Android
 			
 			// aapt resource value: 0x7F060039
 			public const int jobpositiondisplay = 2131099705;
-			
-			// aapt resource value: 0x7F06003A
-			public const int JoinDate = 2131099706;
 			
 			// aapt resource value: 0x7F06003B
 			public const int lbl_0822 = 2131099707;
@@ -1028,9 +980,6 @@ namespace SigmaHRIS_Android
 			// aapt resource value: 0x7F060053
 			public const int notes = 2131099731;
 			
-			// aapt resource value: 0x7F060054
-			public const int NPWP = 2131099732;
-			
 			// aapt resource value: 0x7F060055
 			public const int null_response = 2131099733;
 			
@@ -1046,12 +995,6 @@ namespace SigmaHRIS_Android
 			// aapt resource value: 0x7F060059
 			public const int OutTime = 2131099737;
 			
-			// aapt resource value: 0x7F06005A
-			public const int OvertimeDayOff = 2131099738;
-			
-			// aapt resource value: 0x7F06005B
-			public const int OvertimeInfoLabel = 2131099739;
-			
 			// aapt resource value: 0x7F06005C
 			public const int OvertimeOff = 2131099740;
 			
@@ -1063,9 +1006,6 @@ namespace SigmaHRIS_Android
 			
 			// aapt resource value: 0x7F06005F
 			public const int permit_leave_code = 2131099743;
-			
-			// aapt resource value: 0x7F060060
-			public const int PermitLeaveInfoLabel = 2131099744;
 			
 			// aapt resource value: 0x7F060061
 			public const int please_fill = 2131099745;
@@ -1115,9 +1055,6 @@ namespace SigmaHRIS_Android
 			// aapt resource value: 0x7F060070
 			public const int RequiredNotEmpty = 2131099760;
 			
-			// aapt resource value: 0x7F060071
-			public const int ResignationDate = 2131099761;
-			
 			// aapt resource value: 0x7F060072
 			public const int ResignationType = 2131099762;
 			
@@ -1141,9 +1078,6 @@ namespace SigmaHRIS_Android
 			
 			// aapt resource value: 0x7F060079
 			public const int StartDate = 2131099769;
-			
-			// aapt resource value: 0x7F06007A
-			public const int StartTime = 2131099770;
 			
 			// aapt resource value: 0x7F06007B
 			public const int StaySignedIn = 2131099771;
@@ -1225,9 +1159,6 @@ namespace SigmaHRIS_Android
 			
 			// aapt resource value: 0x7F060095
 			public const int SuccessfullySubmitted = 2131099797;
-			
-			// aapt resource value: 0x7F060096
-			public const int TaxStatus = 2131099798;
 			
 			// aapt resource value: 0x7F060097
 			public const int transaction_success = 2131099799;
