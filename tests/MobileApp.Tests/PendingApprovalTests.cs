@@ -36,20 +36,5 @@ namespace MobileApp.Tests
             Assert.EndsWith("Status: Rejected", Value(oScreen, "ListViewRequestHistory[0]"));
             Assert.EndsWith("Status: Approved", Value(oScreen, "ListViewRequestHistory[1]"));
         }
-
-        /// <summary>As budi: a resignation request, then a change of working shift.</summary>
-        private void SubmitTwoRequests()
-        {
-            CurrentPhone.Execute("menu MenuResignationRequest");
-            CurrentPhone.Execute("select CmbResignationType 1");
-            CurrentPhone.Execute("type TxtResignationRequestNote moving abroad");
-            CurrentPhone.Execute("click BtnResignationRequestSubmit");
-            CurrentPhone.Execute("dialog negative");
-            CurrentPhone.Execute("menu MenuChangeWorkingShiftRequest");
-            CurrentPhone.Execute("select CmbWorkingShift 2");
-            CurrentPhone.Execute("type TxtNote swap with a colleague");
-            CurrentPhone.Execute("click BtnChangeWorkingShiftRequestSubmit");
-            CurrentPhone.Execute("dialog negative");
-        }
     }
 }

@@ -8,16 +8,7 @@ namespace MobileApp.Tests
         public void RequesterSeesEachRequestWithItsLastApproverAndStatus()
         {
             SignIn("budi", "budi123");
-            CurrentPhone.Execute("menu MenuResignationRequest");
-            CurrentPhone.Execute("select CmbResignationType 1");
-            CurrentPhone.Execute("type TxtResignationRequestNote moving abroad");
-            CurrentPhone.Execute("click BtnResignationRequestSubmit");
-            CurrentPhone.Execute("dialog negative");
-            CurrentPhone.Execute("menu MenuChangeWorkingShiftRequest");
-            CurrentPhone.Execute("select CmbWorkingShift 2");
-            CurrentPhone.Execute("type TxtNote swap with a colleague");
-            CurrentPhone.Execute("click BtnChangeWorkingShiftRequestSubmit");
-            CurrentPhone.Execute("dialog negative");
+            SubmitTwoRequests();
             SwitchTo("andi", "andi123");
             CurrentPhone.Execute("menu MenuPendingApproval");
             CurrentPhone.Execute("row ListViewPendingApproval 0 btnListViewPendingApprovalYes");

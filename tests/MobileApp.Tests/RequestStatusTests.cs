@@ -27,20 +27,5 @@ namespace MobileApp.Tests
             Assert.Contains("tvListViewRequestStatusType: Change working shift", Value(oScreen, "ListViewRequestStatus[0]"));
             Assert.Null(Value(oScreen, "ListViewRequestStatus[1]"));
         }
-
-        /// <summary>As budi: a resignation request, then a change of working shift.</summary>
-        private void SubmitTwoRequests()
-        {
-            CurrentPhone.Execute("menu MenuResignationRequest");
-            CurrentPhone.Execute("select CmbResignationType 1");
-            CurrentPhone.Execute("type TxtResignationRequestNote moving abroad");
-            CurrentPhone.Execute("click BtnResignationRequestSubmit");
-            CurrentPhone.Execute("dialog negative");
-            CurrentPhone.Execute("menu MenuChangeWorkingShiftRequest");
-            CurrentPhone.Execute("select CmbWorkingShift 2");
-            CurrentPhone.Execute("type TxtNote swap with a colleague");
-            CurrentPhone.Execute("click BtnChangeWorkingShiftRequestSubmit");
-            CurrentPhone.Execute("dialog negative");
-        }
     }
 }

@@ -59,6 +59,21 @@ namespace MobileApp.Tests
             return CurrentPhone.Execute("click btnLogin");
         }
 
+        /// <summary>As the signed-in requester: a resignation request, then a change of working shift.</summary>
+        protected void SubmitTwoRequests()
+        {
+            CurrentPhone.Execute("menu MenuResignationRequest");
+            CurrentPhone.Execute("select CmbResignationType 1");
+            CurrentPhone.Execute("type TxtResignationRequestNote moving abroad");
+            CurrentPhone.Execute("click BtnResignationRequestSubmit");
+            CurrentPhone.Execute("dialog negative");
+            CurrentPhone.Execute("menu MenuChangeWorkingShiftRequest");
+            CurrentPhone.Execute("select CmbWorkingShift 2");
+            CurrentPhone.Execute("type TxtNote swap with a colleague");
+            CurrentPhone.Execute("click BtnChangeWorkingShiftRequestSubmit");
+            CurrentPhone.Execute("dialog negative");
+        }
+
         /// <summary>Starts the phone again on the same data folder, as a restart of the device.</summary>
         protected string Restart()
         {
