@@ -42,14 +42,14 @@ namespace Android.App
     public class Application : Context
     {
         private readonly Dictionary<string, ISharedPreferences> Preferences = new Dictionary<string, ISharedPreferences>();
+        private readonly List<Activity> Activities = new List<Activity>();
         private readonly Assembly AppAssembly;
+        private readonly string DataFolder;
         private string PackageNameValue;
         private int PendingStarts;
 
         public Looper Looper { get; }
-        public string DataFolder { get; }
         public Resources AppResources { get; }
-        public List<Activity> Activities { get; } = new List<Activity>();
         public List<Dialog> Dialogs { get; } = new List<Dialog>();
         public List<string> Notes { get; } = new List<string>();
 
@@ -89,7 +89,7 @@ namespace Android.App
         {
             get
             {
-                return AppAssembly.GetTypes().First(o => o.GetCustomAttribute<ActivityAttribute>() != null && o.GetCustomAttribute<ActivityAttribute>().MainLauncher);
+                return AppAssembly.GetTypes().First(o => o.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             }
         }
 
@@ -115,15 +115,7 @@ namespace Android.App
                 Looper.Post(() =>
                 {
                     PendingStarts--;
-                    Activity oActivity = (Activity)Activator.CreateInstance(oIntent.ComponentType, true);
-                    oActivity.Application = this;
-                    oActivity.Intent = oIntent;
-                    Activities.Add(oActivity);
-                    oActivity.OnCreate(null);
-                    if (!oActivity.IsFinishing)
-                    {
-                        oActivity.OnResume();
-                    }
+                    Launch(oIntent.ComponentType, oIntent, Activities.Count);
                 });
             }
             else if (oIntent.Action == Intent.ActionView && oIntent.Data != null && (oIntent.Data.Scheme == "http" || oIntent.Data.Scheme == "https"))
@@ -169,16 +161,23 @@ namespace Android.App
                 }
                 Dialogs.RemoveAll(o => o.Context == oActivity);
                 oActivity.IsFinishing = true;
-                Activity oNew = (Activity)Activator.CreateInstance(oActivity.GetType(), true);
-                oNew.Application = this;
-                oNew.Intent = oActivity.Intent;
-                Activities[i] = oNew;
-                oNew.OnCreate(null);
-                if (!oNew.IsFinishing)
-                {
-                    oNew.OnResume();
-                }
+                Activities.RemoveAt(i);
+                Launch(oActivity.GetType(), oActivity.Intent, i);
             });
+        }
+
+        /// <summary>Creates the activity at that place in the stack, then OnCreate and, unless it finished, OnResume.</summary>
+        private void Launch(Type ActivityType, Intent oIntent, int Index)
+        {
+            Activity oActivity = (Activity)Activator.CreateInstance(ActivityType, true);
+            oActivity.Application = this;
+            oActivity.Intent = oIntent;
+            Activities.Insert(Index, oActivity);
+            oActivity.OnCreate(null);
+            if (!oActivity.IsFinishing)
+            {
+                oActivity.OnResume();
+            }
         }
 
         internal void ShowDialog(Dialog oDialog)
@@ -197,7 +196,6 @@ namespace Android.App
 
     public class Activity : Context
     {
-        private View ContentViewRoot;
         private FragmentManager CurrentFragmentManager;
 
         public Intent Intent { get; internal set; }
@@ -205,10 +203,7 @@ namespace Android.App
         public bool IsFinishing { get; internal set; }
 
         /// <summary>The root of the view tree set by SetContentView.</summary>
-        public View ContentView
-        {
-            get { return ContentViewRoot; }
-        }
+        public View ContentView { get; private set; }
 
         /// <summary>The title the screen shows: the [Activity] Label.</summary>
         public virtual string Title
@@ -270,12 +265,12 @@ namespace Android.App
 
         public void SetContentView(int LayoutResId)
         {
-            ContentViewRoot = new LayoutInflater(this).Inflate(LayoutResId, null, false);
+            ContentView = new LayoutInflater(this).Inflate(LayoutResId, null, false);
         }
 
         public T FindViewById<T>(int Id) where T : View
         {
-            return ContentViewRoot == null ? null : ContentViewRoot.FindViewById<T>(Id);
+            return ContentView == null ? null : ContentView.FindViewById<T>(Id);
         }
     }
 
@@ -312,8 +307,6 @@ namespace Android.App
 
     public class DialogFragment : Fragment
     {
-        public Dialog Dialog { get; private set; }
-
         public virtual Dialog OnCreateDialog(Bundle SavedInstanceState)
         {
             return new Dialog(Activity);
@@ -326,8 +319,7 @@ namespace Android.App
             {
                 Activity = oActivity;
                 OnCreate(null);
-                Dialog = OnCreateDialog(null);
-                Dialog.Show();
+                OnCreateDialog(null).Show();
             });
         }
     }
@@ -396,12 +388,8 @@ namespace Android.App
     /// </summary>
     public class Dialog : Java.Lang.Object
     {
-        public const int ButtonPositive = -1;
-        public const int ButtonNegative = -2;
-
         public Context Context { get; }
         public Window Window { get; } = new Window();
-        public bool IsShowing { get; private set; }
         public bool Cancelable { get; internal set; } = true;
         public string Title { get; internal set; }
         public string Message { get; internal set; }
@@ -423,13 +411,11 @@ namespace Android.App
 
         public void Show()
         {
-            IsShowing = true;
             Context.Application.ShowDialog(this);
         }
 
         public void Hide()
         {
-            IsShowing = false;
             Context.Application.HideDialog(this);
         }
 
@@ -442,42 +428,11 @@ namespace Android.App
         public void PressButton(bool Positive)
         {
             EventHandler<DialogClickEventArgs> oHandler = Positive ? PositiveHandler : NegativeHandler;
-            string oText = Positive ? PositiveButtonText : NegativeButtonText;
-            if (oText == null)
-            {
-                throw new InvalidOperationException("the dialog has no " + (Positive ? "positive" : "negative") + " button");
-            }
             if (oHandler != null)
             {
-                oHandler(this, new DialogClickEventArgs(Positive ? ButtonPositive : ButtonNegative));
+                oHandler(this, new DialogClickEventArgs());
             }
             Dismiss();
-        }
-    }
-
-    /// <summary>What an alert dialog builder collects; shared by both AlertDialog families.</summary>
-    internal class AlertParams
-    {
-        public string Title;
-        public string Message;
-        public bool Cancelable = true;
-        public View CustomView;
-        public string PositiveText;
-        public string NegativeText;
-        public EventHandler<DialogClickEventArgs> PositiveHandler;
-        public EventHandler<DialogClickEventArgs> NegativeHandler;
-
-        public T Apply<T>(T oDialog) where T : Dialog
-        {
-            oDialog.Title = Title;
-            oDialog.Message = Message;
-            oDialog.Cancelable = Cancelable;
-            oDialog.CustomView = CustomView;
-            oDialog.PositiveButtonText = PositiveText;
-            oDialog.PositiveHandler = PositiveHandler;
-            oDialog.NegativeButtonText = NegativeText;
-            oDialog.NegativeHandler = NegativeHandler;
-            return oDialog;
         }
     }
 
@@ -492,72 +447,67 @@ namespace Android.App
             this.Message = Message;
         }
 
+        /// <summary>Fills in the one dialog that Create and Show return.</summary>
         public class Builder
         {
-            private readonly Context CurrentContext;
-            private readonly AlertParams Params = new AlertParams();
+            private readonly AlertDialog CurrentDialog;
 
             public Builder(Context oContext)
             {
-                CurrentContext = oContext;
+                CurrentDialog = new AlertDialog(oContext);
             }
 
             public Builder SetTitle(string Title)
             {
-                Params.Title = Title;
+                CurrentDialog.Title = Title;
                 return this;
             }
 
             public Builder SetMessage(string Message)
             {
-                Params.Message = Message;
+                CurrentDialog.Message = Message;
                 return this;
             }
 
             public Builder SetCancelable(bool Cancelable)
             {
-                Params.Cancelable = Cancelable;
+                CurrentDialog.Cancelable = Cancelable;
                 return this;
             }
 
             public Builder SetPositiveButton(string Text, EventHandler<DialogClickEventArgs> Handler)
             {
-                Params.PositiveText = Text;
-                Params.PositiveHandler = Handler;
+                CurrentDialog.PositiveButtonText = Text;
+                CurrentDialog.PositiveHandler = Handler;
                 return this;
             }
 
             public AlertDialog Create()
             {
-                return Params.Apply(new AlertDialog(CurrentContext));
+                return CurrentDialog;
             }
 
             public AlertDialog Show()
             {
-                AlertDialog oDialog = Create();
-                oDialog.Show();
-                return oDialog;
+                CurrentDialog.Show();
+                return CurrentDialog;
             }
         }
     }
 
     public enum ProgressDialogStyle
     {
-        Spinner = 0,
-        Horizontal = 1
+        Spinner = 0
     }
 
     public class ProgressDialog : AlertDialog
     {
-        public ProgressDialogStyle Style { get; private set; }
-
         public ProgressDialog(Context oContext) : base(oContext)
         {
         }
 
         public void SetProgressStyle(ProgressDialogStyle Style)
         {
-            this.Style = Style;
         }
     }
 

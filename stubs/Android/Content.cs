@@ -96,11 +96,6 @@ namespace Android.Content
             object oValue;
             return Extras.TryGetValue(Name, out oValue) && oValue is int ? (int)oValue : DefaultValue;
         }
-
-        public override string ToString()
-        {
-            return ComponentType != null ? ComponentType.Name : Action + " " + Data;
-        }
     }
 
     public enum FileCreationMode
@@ -208,12 +203,6 @@ namespace Android.Content
 
     public class DialogClickEventArgs : EventArgs
     {
-        public int Which { get; }
-
-        public DialogClickEventArgs(int Which)
-        {
-            this.Which = Which;
-        }
     }
 
     public class ActivityNotFoundException : System.Exception
@@ -228,10 +217,7 @@ namespace Android.Content.PM
 {
     public enum LaunchMode
     {
-        Multiple = 0,
-        SingleTop = 1,
-        SingleTask = 2,
-        SingleInstance = 3
+        SingleTask = 2
     }
 }
 
@@ -239,7 +225,7 @@ namespace Android.Content.Res
 {
     public class Configuration
     {
-        public Java.Util.Locale Locale { get; set; } = new Java.Util.Locale("en", "US");
+        public Java.Util.Locale Locale { get; private set; } = new Java.Util.Locale("en", "US");
 
         public void SetLocale(Java.Util.Locale Locale)
         {
@@ -326,17 +312,24 @@ namespace Android.Content.Res
             return 0;
         }
 
+        /// <summary>"@+id/X", "@id/X", "@menu/X", "@layout/X" to the id of X of that kind in the app's Resource class.</summary>
+        internal int ResolveReference(string Reference, string Kind)
+        {
+            string oName = Reference.Substring(Reference.IndexOf('/') + 1);
+            int oId = GetIdentifier(oName, Kind, null);
+            if (oId == 0)
+            {
+                throw new NotFoundException("Resource." + Kind + " has no " + oName);
+            }
+            return oId;
+        }
+
         /// <summary>Reads "@string/X" or a literal text from a resource XML attribute.</summary>
         internal string ResolveText(string Value)
         {
             if (Value != null && Value.StartsWith("@string/"))
             {
-                int oId = GetIdentifier(Value.Substring(8), "string", null);
-                if (oId == 0)
-                {
-                    throw new NotFoundException("String resource " + Value + " not in Resource.String");
-                }
-                return GetText(oId);
+                return GetText(ResolveReference(Value, "string"));
             }
             return Value;
         }

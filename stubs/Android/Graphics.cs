@@ -8,11 +8,8 @@ namespace Android.Graphics
 {
     public class Bitmap : Java.Lang.Object
     {
-        public byte[] Data { get; }
-
-        internal Bitmap(byte[] Data)
+        internal Bitmap()
         {
-            this.Data = Data;
         }
     }
 
@@ -25,12 +22,11 @@ namespace Android.Graphics
             {
                 return null;
             }
-            byte[] oBytes = new byte[Length];
-            Array.Copy(Data, Offset, oBytes, 0, Length);
-            if (StartsWith(oBytes, 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A) || StartsWith(oBytes, 0xFF, 0xD8, 0xFF)
-                || StartsWith(oBytes, 0x47, 0x49, 0x46, 0x38) || StartsWith(oBytes, 0x42, 0x4D))
+            ReadOnlySpan<byte> oBytes = new ReadOnlySpan<byte>(Data, Offset, Length);
+            if (oBytes.StartsWith(new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A }) || oBytes.StartsWith(new byte[] { 0xFF, 0xD8, 0xFF })
+                || oBytes.StartsWith(new byte[] { 0x47, 0x49, 0x46, 0x38 }) || oBytes.StartsWith(new byte[] { 0x42, 0x4D }))
             {
-                return new Bitmap(oBytes);
+                return new Bitmap();
             }
             return null;
         }
@@ -50,42 +46,14 @@ namespace Android.Graphics
                 return DecodeByteArray(oBytes, 0, oBytes.Length);
             }
         }
-
-        private static bool StartsWith(byte[] Data, params int[] Signature)
-        {
-            if (Data.Length < Signature.Length)
-            {
-                return false;
-            }
-            for (int i = 0; i < Signature.Length; i++)
-            {
-                if (Data[i] != Signature[i])
-                {
-                    return false;
-                }
-            }
-            return true;
-        }
     }
 
+    /// <summary>A color value; nothing reads its components, so it carries none.</summary>
     public struct Color
     {
-        public byte A { get; }
-        public byte R { get; }
-        public byte G { get; }
-        public byte B { get; }
-
-        public Color(int R, int G, int B, int A)
-        {
-            this.A = (byte)A;
-            this.R = (byte)R;
-            this.G = (byte)G;
-            this.B = (byte)B;
-        }
-
         public static Color Black
         {
-            get { return new Color(0, 0, 0, 255); }
+            get { return new Color(); }
         }
 
         /// <summary>Accepts #RRGGBB and #AARRGGBB; anything else throws, as on Android.</summary>
@@ -97,16 +65,7 @@ namespace Android.Graphics
             {
                 throw new ArgumentException("Unknown color: " + ColorString);
             }
-            if (ColorString.Length == 7)
-            {
-                oValue |= 0xFF000000;
-            }
-            return new Color((int)((oValue >> 16) & 0xFF), (int)((oValue >> 8) & 0xFF), (int)(oValue & 0xFF), (int)(oValue >> 24));
-        }
-
-        public override string ToString()
-        {
-            return "#" + A.ToString("X2") + R.ToString("X2") + G.ToString("X2") + B.ToString("X2");
+            return new Color();
         }
     }
 }

@@ -28,11 +28,6 @@ namespace Java.Util
             this.Language = Language;
             this.Country = Country;
         }
-
-        public override string ToString()
-        {
-            return Language + "_" + Country;
-        }
     }
 }
 

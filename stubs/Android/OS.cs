@@ -166,7 +166,7 @@ namespace Android.OS
     /// <summary>
     /// Installed on the UI thread: posts completions back to it and counts operations in flight.
     /// </summary>
-    public class LooperSynchronizationContext : SynchronizationContext
+    internal class LooperSynchronizationContext : SynchronizationContext
     {
         private readonly Looper CurrentLooper;
 

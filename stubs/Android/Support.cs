@@ -32,8 +32,6 @@ namespace Android.Support.V7.App
         private readonly Context CurrentContext;
 
         public string Title { get; set; }
-        public bool DisplayHomeAsUpEnabled { get; private set; }
-        public bool DisplayShowHomeEnabled { get; private set; }
 
         internal ActionBar(Context oContext)
         {
@@ -47,12 +45,10 @@ namespace Android.Support.V7.App
 
         public void SetDisplayHomeAsUpEnabled(bool Enabled)
         {
-            DisplayHomeAsUpEnabled = Enabled;
         }
 
         public void SetDisplayShowHomeEnabled(bool Enabled)
         {
-            DisplayShowHomeEnabled = Enabled;
         }
     }
 
@@ -73,64 +69,63 @@ namespace Android.Support.V7.App
         {
         }
 
+        /// <summary>Fills in the one dialog that Create and Show return.</summary>
         public class Builder
         {
-            private readonly Context CurrentContext;
-            private readonly AlertParams Params = new AlertParams();
+            private readonly AlertDialog CurrentDialog;
 
             public Builder(Context oContext)
             {
-                CurrentContext = oContext;
+                CurrentDialog = new AlertDialog(oContext);
             }
 
             public Builder SetTitle(string Title)
             {
-                Params.Title = Title;
+                CurrentDialog.Title = Title;
                 return this;
             }
 
             public Builder SetMessage(string Message)
             {
-                Params.Message = Message;
+                CurrentDialog.Message = Message;
                 return this;
             }
 
             public Builder SetCancelable(bool Cancelable)
             {
-                Params.Cancelable = Cancelable;
+                CurrentDialog.Cancelable = Cancelable;
                 return this;
             }
 
             public Builder SetView(View oView)
             {
-                Params.CustomView = oView;
+                CurrentDialog.CustomView = oView;
                 return this;
             }
 
             public Builder SetPositiveButton(string Text, EventHandler<DialogClickEventArgs> Handler)
             {
-                Params.PositiveText = Text;
-                Params.PositiveHandler = Handler;
+                CurrentDialog.PositiveButtonText = Text;
+                CurrentDialog.PositiveHandler = Handler;
                 return this;
             }
 
             public Builder SetNegativeButton(string Text, EventHandler<DialogClickEventArgs> Handler)
             {
-                Params.NegativeText = Text;
-                Params.NegativeHandler = Handler;
+                CurrentDialog.NegativeButtonText = Text;
+                CurrentDialog.NegativeHandler = Handler;
                 return this;
             }
 
             public AlertDialog Create()
             {
-                return Params.Apply(new AlertDialog(CurrentContext));
+                return CurrentDialog;
             }
 
             public AlertDialog Show()
             {
-                AlertDialog oDialog = Create();
-                oDialog.Show();
-                return oDialog;
+                CurrentDialog.Show();
+                return CurrentDialog;
             }
         }
     }
@@ -150,22 +145,16 @@ namespace Android.Support.V4.Widget
 {
     public class DrawerLayout : ViewGroup
     {
-        private readonly List<IDrawerListener> Listeners = new List<IDrawerListener>();
-
-        public bool IsOpen { get; private set; }
-
         public DrawerLayout(Context oContext) : base(oContext)
         {
         }
 
         public void AddDrawerListener(IDrawerListener Listener)
         {
-            Listeners.Add(Listener);
         }
 
         public void CloseDrawers()
         {
-            IsOpen = false;
         }
 
         public interface IDrawerListener
@@ -208,11 +197,6 @@ namespace Android.Support.Design.Widget
             return oHeader;
         }
 
-        public int HeaderCount
-        {
-            get { return HeaderViews.Count; }
-        }
-
         public View GetHeaderView(int Index)
         {
             return HeaderViews[Index];
@@ -224,27 +208,20 @@ namespace Android.Support.Design.Widget
         }
 
         /// <summary>The user picks a menu item.</summary>
-        public void SelectItem(int ItemId)
+        public void SelectItem(IMenuItem oItem)
         {
-            IMenuItem oItem = CurrentMenu == null ? null : CurrentMenu.FindItem(ItemId);
-            if (oItem == null || !oItem.IsVisible)
-            {
-                throw new InvalidOperationException("no visible menu item " + ItemId);
-            }
             if (NavigationItemSelected != null)
             {
-                NavigationItemSelected(this, new NavigationItemSelectedEventArgs(true, oItem));
+                NavigationItemSelected(this, new NavigationItemSelectedEventArgs(oItem));
             }
         }
 
         public class NavigationItemSelectedEventArgs : EventArgs
         {
-            public bool Handled { get; set; }
             public IMenuItem MenuItem { get; }
 
-            public NavigationItemSelectedEventArgs(bool Handled, IMenuItem MenuItem)
+            public NavigationItemSelectedEventArgs(IMenuItem MenuItem)
             {
-                this.Handled = Handled;
                 this.MenuItem = MenuItem;
             }
         }

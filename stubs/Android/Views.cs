@@ -24,11 +24,8 @@ namespace Android.Views
 
     public class Window
     {
-        public SoftInput SoftInputMode { get; private set; }
-
         public void SetSoftInputMode(SoftInput Mode)
         {
-            SoftInputMode = Mode;
         }
     }
 
@@ -170,13 +167,6 @@ namespace Android.Views
 
         private View CreateView(XElement oElement)
         {
-            if (oElement.Name.LocalName == "include")
-            {
-                string oLayout = (string)oElement.Attribute("layout");
-                View oIncluded = Inflate(CurrentContext.Resources.GetIdentifier(oLayout.Substring(oLayout.IndexOf('/') + 1), "layout", null), null, false);
-                ApplyAttributes(oIncluded, oElement);
-                return oIncluded;
-            }
             View oView = (View)Activator.CreateInstance(FindViewType(oElement.Name.LocalName), CurrentContext);
             ApplyAttributes(oView, oElement);
             ViewGroup oGroup = oView as ViewGroup;
@@ -193,12 +183,12 @@ namespace Android.Views
                 string oMenu = (string)oElement.Attribute(AppNs + "menu");
                 if (oMenu != null)
                 {
-                    oNavigationView.InflateMenu(ResolveReference(oMenu, "menu"));
+                    oNavigationView.InflateMenu(CurrentContext.Resources.ResolveReference(oMenu, "menu"));
                 }
                 string oHeader = (string)oElement.Attribute(AppNs + "headerLayout");
                 if (oHeader != null)
                 {
-                    oNavigationView.InflateHeaderView(ResolveReference(oHeader, "layout"));
+                    oNavigationView.InflateHeaderView(CurrentContext.Resources.ResolveReference(oHeader, "layout"));
                 }
             }
             return oView;
@@ -209,7 +199,7 @@ namespace Android.Views
             string oId = (string)oElement.Attribute(AndroidNs + "id");
             if (oId != null)
             {
-                oView.Id = ResolveReference(oId, "id");
+                oView.Id = CurrentContext.Resources.ResolveReference(oId, "id");
             }
             string oText = (string)oElement.Attribute(AndroidNs + "text");
             TextView oTextView = oView as TextView;
@@ -228,18 +218,6 @@ namespace Android.Views
                 case "invisible": oView.Visibility = ViewStates.Invisible; break;
                 case "gone": oView.Visibility = ViewStates.Gone; break;
             }
-        }
-
-        /// <summary>"@+id/X", "@id/X", "@menu/X", "@layout/X" to the id of X in the app's Resource class.</summary>
-        private int ResolveReference(string Reference, string Kind)
-        {
-            string oName = Reference.Substring(Reference.IndexOf('/') + 1);
-            int oId = CurrentContext.Resources.GetIdentifier(oName, Kind, null);
-            if (oId == 0)
-            {
-                throw new Android.Content.Res.Resources.NotFoundException("Resource." + Kind + " has no " + oName);
-            }
-            return oId;
         }
 
         private static Type FindViewType(string ElementName)
@@ -279,7 +257,7 @@ namespace Android.Views
     }
 
     /// <summary>A menu read from the app's menu XML (items, also inside groups).</summary>
-    public class MenuBuilder : IMenu
+    internal class MenuBuilder : IMenu
     {
         private readonly List<MenuItemImpl> Items = new List<MenuItemImpl>();
 
@@ -289,13 +267,7 @@ namespace Android.Views
             XDocument oDocument = oContext.Resources.LoadXml("Resources/menu/" + oName + ".xml");
             foreach (XElement oItem in oDocument.Root.Descendants("item"))
             {
-                string oId = (string)oItem.Attribute(LayoutInflater.AndroidNs + "id");
-                oName = oId.Substring(oId.IndexOf('/') + 1);
-                int oItemId = oContext.Resources.GetIdentifier(oName, "id", null);
-                if (oItemId == 0)
-                {
-                    throw new Android.Content.Res.Resources.NotFoundException("Resource.Id has no " + oName);
-                }
+                int oItemId = oContext.Resources.ResolveReference((string)oItem.Attribute(LayoutInflater.AndroidNs + "id"), "id");
                 Items.Add(new MenuItemImpl(oItemId, oContext.Resources.ResolveText((string)oItem.Attribute(LayoutInflater.AndroidNs + "title"))));
             }
         }
@@ -324,7 +296,7 @@ namespace Android.Views
         }
     }
 
-    public class MenuItemImpl : IMenuItem
+    internal class MenuItemImpl : IMenuItem
     {
         public int ItemId { get; }
         public string Title { get; }
@@ -358,19 +330,13 @@ namespace Android.Views.Animations
             {
                 if (AnimationEnd != null)
                 {
-                    AnimationEnd(this, new AnimationEndEventArgs(this));
+                    AnimationEnd(this, new AnimationEndEventArgs());
                 }
             });
         }
 
         public class AnimationEndEventArgs : EventArgs
         {
-            public Animation Animation { get; }
-
-            public AnimationEndEventArgs(Animation oAnimation)
-            {
-                Animation = oAnimation;
-            }
         }
     }
 

@@ -12,17 +12,11 @@ namespace Android.Text
 {
     public class TextChangedEventArgs : EventArgs
     {
-        public string Text { get; }
         public int Start { get; }
-        public int BeforeCount { get; }
-        public int AfterCount { get; }
 
-        public TextChangedEventArgs(string Text, int Start, int BeforeCount, int AfterCount)
+        public TextChangedEventArgs(int Start)
         {
-            this.Text = Text;
             this.Start = Start;
-            this.BeforeCount = BeforeCount;
-            this.AfterCount = AfterCount;
         }
     }
 }
@@ -62,30 +56,24 @@ namespace Android.Widget
                 }
                 if (TextChanged != null)
                 {
-                    TextChanged(this, new TextChangedEventArgs(oNew, oStart, oOld.Length - oStart, oNew.Length - oStart));
+                    TextChanged(this, new TextChangedEventArgs(oStart));
                 }
             }
         }
 
-        public Color TextColor { get; private set; }
-
         public void SetTextColor(Color oColor)
         {
-            TextColor = oColor;
         }
     }
 
     public class EditText : TextView
     {
-        public int SelectionStart { get; private set; }
-
         public EditText(Context oContext) : base(oContext)
         {
         }
 
         public void SetSelection(int Index)
         {
-            SelectionStart = Index;
         }
     }
 
@@ -121,7 +109,7 @@ namespace Android.Widget
                 CheckedValue = value;
                 if (CheckedChange != null)
                 {
-                    CheckedChange(this, new CheckedChangeEventArgs(value));
+                    CheckedChange(this, new CheckedChangeEventArgs());
                 }
             }
         }
@@ -136,12 +124,6 @@ namespace Android.Widget
 
         public class CheckedChangeEventArgs : EventArgs
         {
-            public bool IsChecked { get; }
-
-            public CheckedChangeEventArgs(bool IsChecked)
-            {
-                this.IsChecked = IsChecked;
-            }
         }
     }
 
@@ -215,16 +197,14 @@ namespace Android.Widget
     public abstract class AdapterView : ViewGroup
     {
         private BaseAdapter AdapterValue;
+        private int SelectedItemPosition = -1;
         private int LastReportedPosition = -1;
 
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
 
         protected AdapterView(Context oContext) : base(oContext)
         {
-            SelectedItemPosition = -1;
         }
-
-        public int SelectedItemPosition { get; private set; }
 
         public BaseAdapter Adapter
         {
@@ -272,7 +252,7 @@ namespace Android.Widget
                     LastReportedPosition = SelectedItemPosition;
                     if (ItemSelected != null)
                     {
-                        ItemSelected(this, new ItemSelectedEventArgs(this, SelectedItemPosition, AdapterValue.GetItemId(SelectedItemPosition)));
+                        ItemSelected(this, new ItemSelectedEventArgs());
                     }
                 }
             });
@@ -280,16 +260,6 @@ namespace Android.Widget
 
         public class ItemSelectedEventArgs : EventArgs
         {
-            public AdapterView Parent { get; }
-            public int Position { get; }
-            public long Id { get; }
-
-            public ItemSelectedEventArgs(AdapterView Parent, int Position, long Id)
-            {
-                this.Parent = Parent;
-                this.Position = Position;
-                this.Id = Id;
-            }
         }
     }
 
@@ -366,8 +336,6 @@ namespace Android.Widget
         private readonly Context CurrentContext;
         private readonly IList Items;
 
-        public int DropDownViewResource { get; private set; }
-
         public ArrayAdapter(Context oContext, int TextViewResourceId, IList Objects)
         {
             CurrentContext = oContext;
@@ -398,7 +366,6 @@ namespace Android.Widget
 
         public void SetDropDownViewResource(int Resource)
         {
-            DropDownViewResource = Resource;
         }
     }
 

@@ -17,7 +17,7 @@ namespace Device
     /// </summary>
     public class Phone : IDisposable
     {
-        public static readonly TimeSpan IdleLimit = TimeSpan.FromSeconds(30);
+        private static readonly TimeSpan IdleLimit = TimeSpan.FromSeconds(30);
 
         private readonly Application CurrentApplication;
 
@@ -143,11 +143,12 @@ namespace Device
                     {
                         Need(oWords, 2, "menu ID");
                         NavigationView oNavigationView = Activity() == null ? null : Walk(Activity().ContentView).OfType<NavigationView>().FirstOrDefault();
-                        if (oNavigationView == null || oNavigationView.Menu == null || oNavigationView.Menu.FindItem(IdOf(oWords[1])) == null || !oNavigationView.Menu.FindItem(IdOf(oWords[1])).IsVisible)
+                        IMenuItem oItem = oNavigationView == null || oNavigationView.Menu == null ? null : oNavigationView.Menu.FindItem(IdOf(oWords[1]));
+                        if (oItem == null || !oItem.IsVisible)
                         {
                             throw new CommandException("no menu item " + oWords[1] + " shown");
                         }
-                        oNavigationView.SelectItem(IdOf(oWords[1]));
+                        oNavigationView.SelectItem(oItem);
                         break;
                     }
                 case "back":

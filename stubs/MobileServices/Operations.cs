@@ -448,13 +448,13 @@ namespace MobileServices
             {
                 throw new ServiceError("Please choose a working shift.");
             }
-            string Note = RequiredNote(oCall);
+            RequiredNote(oCall);
             WorkingShift oCurrent = CurrentStore.ShiftOn(oCall.Me, Date);
             if (oCurrent != null && oCurrent.Id == oShift.Id)
             {
                 throw new ServiceError(oShift.Name + " is already the working shift on " + oCall.Day(Date) + ".");
             }
-            Request oRequest = NewRequest(RequestKind.ChangeWorkingShift, Date, Date, ShiftId, Note);
+            Request oRequest = NewRequest(RequestKind.ChangeWorkingShift, Date, Date, ShiftId);
             oRequest.Summary = oCall.Day(Date) + ": " + (oCurrent == null ? "Day off" : oCurrent.Display()) + " to " + oShift.Display();
             Submit(oCall, oRequest);
         }
@@ -470,22 +470,12 @@ namespace MobileServices
             DateTime Date;
             DateTime EndDate;
             RequestDates(oCall, oCode, out Date, out EndDate);
-            string Note = RequiredNote(oCall);
-            Request oRequest = NewRequest(RequestKind.Attendance, Date, EndDate, CodeId, Note);
+            RequiredNote(oCall);
+            Request oRequest = NewRequest(RequestKind.Attendance, Date, EndDate, CodeId);
             oRequest.Summary = oCode.Name + " " + Period(oCall, Date, EndDate);
             if (oCode.AttendanceType == 0)
             {
-                oRequest.TimeOn = TimeOf(oCall, "ActualDutyOnTime");
-                oRequest.TimeOff = TimeOf(oCall, "ActualDutyOffTime");
-                if (oRequest.TimeOn == null || oRequest.TimeOff == null)
-                {
-                    throw new ServiceError("Please fill in the duty on and duty off times.");
-                }
-                if (oRequest.TimeOff <= oRequest.TimeOn)
-                {
-                    throw new ServiceError("The duty off time must be after the duty on time.");
-                }
-                oRequest.Summary += ", " + Store.Hm(oRequest.TimeOn.Value) + " - " + Store.Hm(oRequest.TimeOff.Value);
+                RequestTimes(oCall, oRequest, "ActualDutyOnTime", "ActualDutyOffTime", "duty on", "duty off");
             }
             Submit(oCall, oRequest);
         }
@@ -501,27 +491,17 @@ namespace MobileServices
             DateTime Date;
             DateTime EndDate;
             RequestDates(oCall, oCode, out Date, out EndDate);
-            string Note = RequiredNote(oCall);
+            RequiredNote(oCall);
             Request oOverlap = CurrentStore.Requests.FirstOrDefault(o => o.EmployeeId == oCall.Me.Id && o.Kind == RequestKind.PermitLeave && (o.Open || o.Status == Store.StatusApproved) && o.Date <= EndDate && Date <= o.EndDate);
             if (oOverlap != null)
             {
                 throw new ServiceError("Request " + oOverlap.Number + " already covers these dates.");
             }
-            Request oRequest = NewRequest(RequestKind.PermitLeave, Date, EndDate, CodeId, Note);
+            Request oRequest = NewRequest(RequestKind.PermitLeave, Date, EndDate, CodeId);
             oRequest.Summary = oCode.Name + " " + Period(oCall, Date, EndDate);
             if (oCode.DurationType == 1)
             {
-                oRequest.TimeOn = TimeOf(oCall, "PermitLeaveOut");
-                oRequest.TimeOff = TimeOf(oCall, "PermitLeaveIn");
-                if (oRequest.TimeOn == null || oRequest.TimeOff == null)
-                {
-                    throw new ServiceError("Please fill in the out and in times.");
-                }
-                if (oRequest.TimeOff <= oRequest.TimeOn)
-                {
-                    throw new ServiceError("The in time must be after the out time.");
-                }
-                oRequest.Summary += ", " + Store.Hm(oRequest.TimeOn.Value) + " - " + Store.Hm(oRequest.TimeOff.Value);
+                RequestTimes(oCall, oRequest, "PermitLeaveOut", "PermitLeaveIn", "out", "in");
             }
             else
             {
@@ -546,9 +526,9 @@ namespace MobileServices
         private void OvertimeRequest(Call oCall)
         {
             DateTime Date = RequiredDate(oCall, "Date", "date");
-            string Note = RequiredNote(oCall);
+            RequiredNote(oCall);
             WorkingShift oShift = CurrentStore.ShiftOn(oCall.Me, Date);
-            Request oRequest = NewRequest(RequestKind.Overtime, Date, Date, oShift == null ? Guid.Empty : oShift.Id, Note);
+            Request oRequest = NewRequest(RequestKind.Overtime, Date, Date, oShift == null ? Guid.Empty : oShift.Id);
             oRequest.OffDuration = IntOf(oCall.Input, "OvertimeOffDuration");
             oRequest.OffBreak = IntOf(oCall.Input, "OvertimeOffBreakDuration") ?? (oRequest.OffDuration == null ? (int?)null : 0);
             if (oShift == null)
@@ -600,18 +580,14 @@ namespace MobileServices
             {
                 throw new ServiceError("Please fill in the request amount.");
             }
-            string Note = RequiredNote(oCall);
+            RequiredNote(oCall);
             if (PaymentAmount <= 0)
             {
                 throw new ServiceError("Nothing is payable for this claim: the balance is used up.");
             }
             ClaimType oType = CurrentStore.Seed.ClaimTypes.First(o => o.Id == oBenefit.ClaimTypeId);
-            Request oRequest = NewRequest(RequestKind.Claim, DateTime.Today, DateTime.Today, oBenefit.Id, Note);
-            oRequest.RequestAmount = RequestAmount;
+            Request oRequest = NewRequest(RequestKind.Claim, DateTime.Today, DateTime.Today, oBenefit.Id);
             oRequest.PaymentAmount = PaymentAmount;
-            oRequest.FamilyId = oMember == null ? Guid.Empty : oMember.Id;
-            oRequest.RelationType = oMember == null ? 0 : 1;
-            oRequest.Provider = TextOf(oCall.Input, "Provider");
             oRequest.Summary = oType.Name + " - " + oBenefit.Name + (oMember == null ? string.Empty : " for " + oMember.Name) + ": asked " + RequestAmount.ToString("N0", oCall.Culture) + ", payable " + PaymentAmount.ToString("N0", oCall.Culture);
             Submit(oCall, oRequest);
         }
@@ -629,12 +605,12 @@ namespace MobileServices
             {
                 throw new ServiceError("The resignation date cannot be in the past.");
             }
-            string Note = RequiredNote(oCall);
+            RequiredNote(oCall);
             if (CurrentStore.Requests.Any(o => o.EmployeeId == oCall.Me.Id && o.Kind == RequestKind.Resignation && o.Open))
             {
                 throw new ServiceError("You already have a resignation request waiting for approval.");
             }
-            Request oRequest = NewRequest(RequestKind.Resignation, Date, Date, TypeId, Note);
+            Request oRequest = NewRequest(RequestKind.Resignation, Date, Date, TypeId);
             oRequest.Summary = oType.Name + ", effective " + oCall.Day(Date);
             Submit(oCall, oRequest);
         }
@@ -856,14 +832,13 @@ namespace MobileServices
 
         // ---- Request helpers ----
 
-        private Request NewRequest(RequestKind Kind, DateTime Date, DateTime EndDate, Guid ItemId, string Note)
+        private Request NewRequest(RequestKind Kind, DateTime Date, DateTime EndDate, Guid ItemId)
         {
             Request oRequest = new Request();
             oRequest.Kind = Kind;
             oRequest.Date = Date;
             oRequest.EndDate = EndDate;
             oRequest.ItemId = ItemId;
-            oRequest.Note = Note;
             return oRequest;
         }
 
@@ -903,6 +878,25 @@ namespace MobileServices
             }
         }
 
+        /// <summary>
+        /// TimeOn and TimeOff of a timed attendance or permit request, the second after the first, added to
+        /// its summary.
+        /// </summary>
+        private static void RequestTimes(Call oCall, Request oRequest, string OnColumn, string OffColumn, string OnLabel, string OffLabel)
+        {
+            oRequest.TimeOn = TimeOf(oCall, OnColumn);
+            oRequest.TimeOff = TimeOf(oCall, OffColumn);
+            if (oRequest.TimeOn == null || oRequest.TimeOff == null)
+            {
+                throw new ServiceError("Please fill in the " + OnLabel + " and " + OffLabel + " times.");
+            }
+            if (oRequest.TimeOff <= oRequest.TimeOn)
+            {
+                throw new ServiceError("The " + OffLabel + " time must be after the " + OnLabel + " time.");
+            }
+            oRequest.Summary += ", " + Store.Hm(oRequest.TimeOn.Value) + " - " + Store.Hm(oRequest.TimeOff.Value);
+        }
+
         private static DateTime CheckRange(DateTime StartDate, DateTime EndDate)
         {
             if (EndDate < StartDate)
@@ -921,14 +915,12 @@ namespace MobileServices
             return Date == EndDate ? oCall.Day(Date) : oCall.Day(Date) + " - " + oCall.Day(EndDate);
         }
 
-        private static string RequiredNote(Call oCall)
+        private static void RequiredNote(Call oCall)
         {
-            string Note = TextOf(oCall.Input, "Note");
-            if (Note == string.Empty)
+            if (TextOf(oCall.Input, "Note") == string.Empty)
             {
                 throw new ServiceError("Please fill in the note.");
             }
-            return Note;
         }
 
         private static DateTime RequiredDate(Call oCall, string Column, string Label)

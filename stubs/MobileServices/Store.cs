@@ -165,7 +165,6 @@ namespace MobileServices
         public Guid EmployeeId;
         public DateTime Created;
         public string Summary;
-        public string Note;
         public string Status = Store.StatusWaiting;
         /// <summary>
         /// Approvers in order; Approvals.Count of them have approved so far.
@@ -185,11 +184,7 @@ namespace MobileServices
         public int? OffDuration;
         public int? OffBreak;
         public decimal Days;
-        public decimal RequestAmount;
         public decimal PaymentAmount;
-        public Guid FamilyId;
-        public int RelationType;
-        public string Provider;
 
         public bool Open
         {
@@ -469,23 +464,7 @@ namespace MobileServices
         /// </summary>
         public void LeaveUsage(Employee oEmployee, LeaveType oLeaveType, int Year, out decimal Taken, out decimal Waiting)
         {
-            Taken = 0;
-            Waiting = 0;
-            foreach (Request oRequest in Requests.Where(o => o.EmployeeId == oEmployee.Id && o.Kind == RequestKind.PermitLeave && o.Date.Year == Year))
-            {
-                AttendanceCode oCode = Seed.AttendanceCodes.First(o => o.Id == oRequest.ItemId);
-                if (oCode.LeaveTypeId == oLeaveType.Id)
-                {
-                    if (oRequest.Status == StatusApproved)
-                    {
-                        Taken += oRequest.Days;
-                    }
-                    else if (oRequest.Open)
-                    {
-                        Waiting += oRequest.Days;
-                    }
-                }
-            }
+            Usage(oEmployee, RequestKind.PermitLeave, Year, o => Seed.AttendanceCodes.First(c => c.Id == o.ItemId).LeaveTypeId == oLeaveType.Id, o => o.Days, out Taken, out Waiting);
         }
 
         /// <summary>
@@ -493,23 +472,18 @@ namespace MobileServices
         /// </summary>
         public void ClaimUsage(Employee oEmployee, ClaimType oClaimType, int Year, out decimal Paid, out decimal Waiting)
         {
-            Paid = 0;
-            Waiting = 0;
-            foreach (Request oRequest in Requests.Where(o => o.EmployeeId == oEmployee.Id && o.Kind == RequestKind.Claim && o.Created.Year == Year))
-            {
-                ClaimBenefit oBenefit = Seed.ClaimBenefits.First(o => o.Id == oRequest.ItemId);
-                if (oBenefit.ClaimTypeId == oClaimType.Id)
-                {
-                    if (oRequest.Status == StatusApproved)
-                    {
-                        Paid += oRequest.PaymentAmount;
-                    }
-                    else if (oRequest.Open)
-                    {
-                        Waiting += oRequest.PaymentAmount;
-                    }
-                }
-            }
+            Usage(oEmployee, RequestKind.Claim, Year, o => Seed.ClaimBenefits.First(b => b.Id == o.ItemId).ClaimTypeId == oClaimType.Id, o => o.PaymentAmount, out Paid, out Waiting);
+        }
+
+        /// <summary>
+        /// Sums Amount over the employee's requests of one kind dated in the year that Counts picks: the
+        /// approved ones into Used, the waiting ones into Waiting.
+        /// </summary>
+        private void Usage(Employee oEmployee, RequestKind Kind, int Year, Func<Request, bool> Counts, Func<Request, decimal> Amount, out decimal Used, out decimal Waiting)
+        {
+            List<Request> oRequests = Requests.Where(o => o.EmployeeId == oEmployee.Id && o.Kind == Kind && o.Date.Year == Year && Counts(o)).ToList();
+            Used = oRequests.Where(o => o.Status == StatusApproved).Sum(Amount);
+            Waiting = oRequests.Where(o => o.Open).Sum(Amount);
         }
     }
 }

@@ -8,11 +8,7 @@ namespace MobileApp.Tests
         public void SupervisorsApprovalHistoryListsTheRequestWithTheirDecision()
         {
             SignIn("budi", "budi123");
-            CurrentPhone.Execute("menu MenuResignationRequest");
-            CurrentPhone.Execute("select CmbResignationType 3");
-            CurrentPhone.Execute("type TxtResignationRequestNote new job");
-            CurrentPhone.Execute("click BtnResignationRequestSubmit");
-            CurrentPhone.Execute("dialog negative");
+            SubmitTwoRequests();
             SwitchTo("andi", "andi123");
             string oScreen = CurrentPhone.Execute("menu MenuApprovalHistory");
             Assert.Null(Value(oScreen, "ListViewApprovalHistory[0]"));
@@ -26,7 +22,7 @@ namespace MobileApp.Tests
             oScreen = CurrentPhone.Execute("menu MenuApprovalHistory");
             string oRow = Value(oScreen, "ListViewApprovalHistory[0]");
             Assert.StartsWith("tvListViewApprovalHistoryType: Resignation | tvListViewApprovalHistoryOwner: Budi Santoso", oRow);
-            Assert.Contains("Another job offer", oRow);
+            Assert.Contains("Personal reasons", oRow);
             Assert.EndsWith("tvListViewApprovalHistoryMyApproval: Approved: good luck | tvListViewApprovalHistoryStatus: Approved", oRow);
         }
     }

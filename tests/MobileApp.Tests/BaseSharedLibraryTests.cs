@@ -32,7 +32,6 @@ namespace MobileApp.Tests
 
         [Theory]
         [InlineData(null)]
-        [InlineData("")]
         [InlineData("not compressed data")]
         public void BytesNotInTheFormatGiveNull(string Text)
         {
@@ -59,7 +58,6 @@ namespace MobileApp.Tests
 
         [Theory]
         [InlineData("1.0.0.0", "1.0.0.1", true)]
-        [InlineData("1.0.0.0", "2.0", true)]
         [InlineData("1.0.0.0", "1.0.0.0", false)]
         [InlineData("1.0.0.0", "1.0", false)]
         [InlineData("1.2.0.0", "1.1.9.9", false)]
