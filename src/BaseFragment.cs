@@ -47,23 +47,25 @@ namespace MivaDex
 
         /// <summary>
         /// One dialog is reused. An existing one is hidden first, then given the new text and shown
-        /// again. Show and Hide are posted to the UI thread, so this can be called from worker
-        /// threads.
+        /// again. All of it runs on the UI thread, so this can be called from worker threads.
         /// </summary>
         protected void ShowProgressDialog(string ProgressText)
         {
-            if (CurrentProgressDialog != null)
-            {//jika CurrentProgressDialog tidak null maka
-                Activity.RunOnUiThread(() => { CurrentProgressDialog.Hide(); });
-            }
-            else
+            Activity.RunOnUiThread(() =>
             {
-                CurrentProgressDialog = new Android.App.ProgressDialog(Activity); //isi CurrentProgressDialog dengan session aktif
-            }
-            CurrentProgressDialog.SetCancelable(false); //mengatur CurrentProgressDialog tidak bisa di cancel
-            CurrentProgressDialog.SetMessage(ProgressText); //MENAMPILKAN TEKS PADA CurrentProgressDialog
-            CurrentProgressDialog.SetProgressStyle(ProgressDialogStyle.Spinner); //Pilihan style progressdialog
-            Activity.RunOnUiThread(() => { CurrentProgressDialog.Show(); });
+                if (CurrentProgressDialog != null)
+                {//jika CurrentProgressDialog tidak null maka
+                    CurrentProgressDialog.Hide();
+                }
+                else
+                {
+                    CurrentProgressDialog = new Android.App.ProgressDialog(Activity); //isi CurrentProgressDialog dengan session aktif
+                }
+                CurrentProgressDialog.SetCancelable(false); //mengatur CurrentProgressDialog tidak bisa di cancel
+                CurrentProgressDialog.SetMessage(ProgressText); //MENAMPILKAN TEKS PADA CurrentProgressDialog
+                CurrentProgressDialog.SetProgressStyle(ProgressDialogStyle.Spinner); //Pilihan style progressdialog
+                CurrentProgressDialog.Show();
+            });
         }
 
         protected void ShowMessage(string MessageText)

@@ -520,9 +520,17 @@ namespace MivaDex
                                 {
                                     CurrentScheduleOnTime = BaseSharedLibrary.ConvertDateTime(dr["ScheduleDutyOn"]);
                                 }
+                                else
+                                {
+                                    CurrentScheduleOnTime = DateTime.MinValue;
+                                }
                                 if (dr["ScheduleDutyOff"] != DBNull.Value)
                                 {
                                     CurrentScheduleOffTime = BaseSharedLibrary.ConvertDateTime(dr["ScheduleDutyOff"]);
+                                }
+                                else
+                                {
+                                    CurrentScheduleOffTime = DateTime.MinValue;
                                 }
                             }
                         }

@@ -167,7 +167,7 @@ namespace MivaDex
                     DataRow inputRow = inputData.NewRow();
 
                     inputRow["ClaimBenefitId"] = selectedClaimBenefit.Id;
-                    inputRow["EmployeeFamilyId"] = selectedEmployeeFamily.Id;
+                    inputRow["EmployeeFamilyId"] = selectedEmployeeFamily != null ? selectedEmployeeFamily.Id : Guid.Empty;
                     inputRow["ClaimRelationType"] = (int)selectedRelationType;
                     inputRow["RequestAmount"] = CurrentRequestAmount;
 
@@ -175,7 +175,7 @@ namespace MivaDex
 
                     CurrentService.CalculateClaimPaymentAmountAsync(BaseSharedLibrary.GenerateCredential(CurrentCredential), BaseSharedLibrary.CompressObject(inputData));
                     // Returns without touching the shown amount, which keeps the old value until
-                    // the reply replaces it.
+                    // the reply replaces it, or a failed reply sets it to 0.
                     return;
                 }
             }
@@ -197,6 +197,8 @@ namespace MivaDex
             {
                 if (e.Error.Message != string.Empty)
                 {
+                    CurrentPaymentAmount = 0;
+                    Activity.RunOnUiThread(() => { View.FindViewById<TextView>(Resource.Id.txtClaimRequestPaymentAmount).Text = CurrentPaymentAmount.ToString("N0", CultureInfo.CurrentCulture); });
                     ShowMessage(Resources.GetText(Resource.String.ReadWebDataFailed));
                     return;
                 }
@@ -238,8 +240,8 @@ namespace MivaDex
         }
 
         /// <summary>
-        /// Opens a dialog to edit the request amount. Only the negative button's handler stores the
-        /// value and triggers a recalculation. The positive button closes the dialog without
+        /// Opens a dialog to edit the request amount. Only the positive button's handler stores the
+        /// value and triggers a recalculation. The negative button closes the dialog without
         /// storing anything.
         /// </summary>
         private void BtnClaimRequestRequestAmount_Click(object sender, EventArgs e)
@@ -262,7 +264,7 @@ namespace MivaDex
             // Not cancelable, so the dialog can only be closed through one of its two buttons.
             alertDialogBuilder.SetCancelable(false);
 
-            alertDialogBuilder.SetNegativeButton(Resources.GetText(Resource.String.CancelButton), (senderAlert, args) =>
+            alertDialogBuilder.SetPositiveButton(Resources.GetText(Resource.String.OkayButton), (senderAlert, args) =>
             {
                 decimal requestAmount;
 
@@ -284,7 +286,7 @@ namespace MivaDex
                 CalculateClaimPaymentAmount();
             });
 
-            alertDialogBuilder.SetPositiveButton(Resources.GetText(Resource.String.OkayButton), (senderAlert, args) => { });
+            alertDialogBuilder.SetNegativeButton(Resources.GetText(Resource.String.CancelButton), (senderAlert, args) => { });
 
             alertDialogBuilder.SetView(alertDialogView);
 
@@ -452,6 +454,7 @@ namespace MivaDex
                 else
                 {
                     linRelationType.Visibility = ViewStates.Gone;
+                    View.FindViewById<Spinner>(Resource.Id.cmbClaimRequestRelationType).SetSelection((int)ClaimRelationType.Self);
                 }
                 
                 DataTable inputData = new DataTable();
@@ -735,7 +738,7 @@ namespace MivaDex
                 DataRow inputRow = inputData.NewRow();
 
                 inputRow["ClaimBenefitId"] = selectedClaimBenefit.Id;
-                inputRow["EmployeeFamilyId"] = selectedEmployeeFamily.Id;
+                inputRow["EmployeeFamilyId"] = selectedEmployeeFamily != null ? selectedEmployeeFamily.Id : Guid.Empty;
                 inputRow["ClaimRelationType"] = (int)selectedRelationType;
                 // The typed amount is sent, not the payable amount. The server derives the payable
                 // amount itself.

@@ -237,9 +237,13 @@ namespace MivaDex
         private void btnRosterInformationView_Click(object sender, EventArgs e)
         {
             var spnRosterInformationEmployeeTransaction = View.FindViewById<Spinner>(Resource.Id.spnRosterInformationEmployeeTransaction);
-            // The Id of the selected employee goes into the request. This assumes the employee
-            // list has already loaded and an item is selected.
+            // The Id of the selected employee goes into the request. Nothing is sent while the
+            // employee list has not loaded, so no item is selected.
             var oEmployeeTransaction = BaseSharedLibrary.Cast(spnRosterInformationEmployeeTransaction.SelectedItem) as EmployeeTransaction;
+            if (oEmployeeTransaction == null)
+            {
+                return;
+            }
 
             // This runs before the length check so that a reversed range gets its own message
             // rather than a day count of zero or less.

@@ -119,7 +119,7 @@ namespace MivaDex
                         var ServerAddress = oLoginServer.Text;
                         if (!(ServerAddress.ToLower().StartsWith("http://") || ServerAddress.ToLower().StartsWith("https://")))
                         {
-                            ServerAddress = "http://" + ServerAddress;
+                            ServerAddress = "https://" + ServerAddress;
                         }
 
                         if (!ServerAddress.ToLower().EndsWith("/"))
@@ -159,11 +159,15 @@ namespace MivaDex
                     }
                     catch (Exception ex)
                     {
+                        OnValidateLogin = false;
                         ShowMessage(ex.Message);
                     }
 
                 }
-                OnValidateLogin = false;
+                else
+                {
+                    OnValidateLogin = false;
+                }
             }
         }
 

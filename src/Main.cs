@@ -41,7 +41,7 @@ namespace MivaDex
             }
 
             var CredentialString = Intent.GetStringExtra("Credential");
-            if (CredentialString != string.Empty)
+            if (!string.IsNullOrEmpty(CredentialString))
             {
                 CurrentCredential = JsonConvert.DeserializeObject<Credential>(CredentialString);
             }
@@ -51,8 +51,9 @@ namespace MivaDex
                 this.Finish();
                 if (Intent != null)
                 {
-                    StartActivity(this.Intent);
+                    StartActivity(typeof(AppActivity));
                 }
+                return;
             }
 
             SetService();
@@ -289,8 +290,8 @@ namespace MivaDex
                 oAlertDialog.SetTitle(this.Resources.GetText(Resource.String.StringConfirmExit));
                 oAlertDialog.SetMessage(this.Resources.GetText(Resource.String.StringConfirmExitDescription));
                 oAlertDialog.SetCancelable(false);
-                oAlertDialog.SetNegativeButton(this.Resources.GetText(Resource.String.StringNo), (senderAlert, args) => { base.OnBackPressed(); });
-                oAlertDialog.SetPositiveButton(this.Resources.GetText(Resource.String.StringYes), (senderAlert, args) => { });
+                oAlertDialog.SetNegativeButton(this.Resources.GetText(Resource.String.StringNo), (senderAlert, args) => { });
+                oAlertDialog.SetPositiveButton(this.Resources.GetText(Resource.String.StringYes), (senderAlert, args) => { base.OnBackPressed(); });
                 oAlertDialog.Create();
                 oAlertDialog.Show();
             }

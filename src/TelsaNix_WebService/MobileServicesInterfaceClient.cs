@@ -217,6 +217,9 @@ namespace TelsaNix_WebService {
         
         public MobileServicesInterfaceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(binding, remoteAddress) {
+            if (((binding is System.ServiceModel.BasicHttpBinding) && (remoteAddress.Uri.Scheme == System.Uri.UriSchemeHttps))) {
+                ((System.ServiceModel.BasicHttpBinding)(binding)).Security.Mode = System.ServiceModel.BasicHttpSecurityMode.Transport;
+            }
         }
         
         public System.Net.CookieContainer CookieContainer {

@@ -33,7 +33,7 @@ namespace MobileServices
             {
                 oServer.Start();
                 Console.WriteLine("HR service stand-in listening on http://127.0.0.1:" + Port + "/MobileServices.svc");
-                Console.WriteLine("At login type the server address 127.0.0.1:" + Port + ". Accounts: andi/andi123, budi/budi123, citra/citra123.");
+                Console.WriteLine("At login type the server address http://127.0.0.1:" + Port + ". Accounts: andi/andi123, budi/budi123, citra/citra123.");
                 Console.WriteLine("Press Ctrl+C to stop.");
                 ManualResetEvent oStopped = new ManualResetEvent(false);
                 Console.CancelKeyPress += (oSender, oEvent) =>

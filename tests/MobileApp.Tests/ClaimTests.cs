@@ -27,7 +27,7 @@ namespace MobileApp.Tests
             CurrentPhone.Execute("select cmbClaimRequestEmployeeFamily 1");
             CurrentPhone.Execute("click btnClaimRequestRequestAmount");
             CurrentPhone.Execute("type txtCurrencyEdit 250000");
-            oScreen = CurrentPhone.Execute("dialog negative");
+            oScreen = CurrentPhone.Execute("dialog positive");
             Assert.Equal("250,000", Value(oScreen, "btnClaimRequestRequestAmount"));
             Assert.Equal("200,000", Value(oScreen, "txtClaimRequestPaymentAmount"));
 
@@ -37,22 +37,54 @@ namespace MobileApp.Tests
         }
 
         [Fact]
-        public void SubmitIsRefusedWhileThePayableAmountIsZero()
+        public void CancelKeepsTheAmountSoSubmitIsRefusedAndAHiddenRelationCountsAsSelf()
         {
             SignIn("budi", "budi123");
             CurrentPhone.Execute("menu MenuClaimRequest");
+            CurrentPhone.Execute("select cmbClaimRequestClaimType 1");
+            CurrentPhone.Execute("select cmbClaimRequestRelationType 1");
             string oScreen = CurrentPhone.Execute("select cmbClaimRequestClaimType 2");
             Assert.Null(Value(oScreen, "cmbClaimRequestRelationType"));
             Assert.Null(Value(oScreen, "txtClaimRequestRemaining"));
 
             CurrentPhone.Execute("select cmbClaimRequestClaimBenefit 1");
             CurrentPhone.Execute("type txtClaimRequestNote taxi");
-            // Close leaves the amount as it was; only Apply stores it.
+            CurrentPhone.Execute("click btnClaimRequestRequestAmount");
+            CurrentPhone.Execute("type txtCurrencyEdit 75000");
+            oScreen = CurrentPhone.Execute("dialog negative");
+            Assert.Equal("0", Value(oScreen, "btnClaimRequestRequestAmount"));
+            Assert.Equal("0", Value(oScreen, "txtClaimRequestPaymentAmount"));
+
+            oScreen = CurrentPhone.Execute("click btnClaimRequestSubmit");
+            Assert.Equal("Payment amount is required. / [negative: OK]", Value(oScreen, "dialog"));
+
+            CurrentPhone.Execute("dialog negative");
             CurrentPhone.Execute("click btnClaimRequestRequestAmount");
             CurrentPhone.Execute("type txtCurrencyEdit 75000");
             oScreen = CurrentPhone.Execute("dialog positive");
+            Assert.Equal("75,000", Value(oScreen, "txtClaimRequestPaymentAmount"));
+        }
+
+        [Fact]
+        public void AFailedRecalculationLeavesNoPayableAmountToSubmit()
+        {
+            SignIn("budi", "budi123");
+            CurrentPhone.Execute("menu MenuClaimRequest");
+            CurrentPhone.Execute("select cmbClaimRequestClaimType 2");
+            CurrentPhone.Execute("select cmbClaimRequestClaimBenefit 1");
+            CurrentPhone.Execute("type txtClaimRequestNote taxi");
+            CurrentPhone.Execute("click btnClaimRequestRequestAmount");
+            CurrentPhone.Execute("type txtCurrencyEdit 75000");
+            Assert.Equal("75,000", Value(CurrentPhone.Execute("dialog positive"), "txtClaimRequestPaymentAmount"));
+
+            CurrentServer.Stop();
+            CurrentPhone.Execute("click btnClaimRequestRequestAmount");
+            CurrentPhone.Execute("type txtCurrencyEdit 80000");
+            string oScreen = CurrentPhone.Execute("dialog positive");
+            Assert.Equal("Could not get data from the server. / [negative: OK]", Value(oScreen, "dialog"));
             Assert.Equal("0", Value(oScreen, "txtClaimRequestPaymentAmount"));
 
+            CurrentPhone.Execute("dialog negative");
             oScreen = CurrentPhone.Execute("click btnClaimRequestSubmit");
             Assert.Equal("Payment amount is required. / [negative: OK]", Value(oScreen, "dialog"));
         }

@@ -47,11 +47,11 @@ namespace MobileApp.Tests
             Assert.Null(Value(oScreen, "dialog"));
 
             oScreen = CurrentPhone.Execute("back");
-            Assert.Equal("Exit / Do you want to stay in the app? Choose No to close it. / [negative: No] [positive: Yes]", Value(oScreen, "dialog"));
+            Assert.Equal("Exit / Do you want to close the app? / [negative: No] [positive: Yes]", Value(oScreen, "dialog"));
 
-            Assert.StartsWith("activity: Main", CurrentPhone.Execute("dialog positive"));
+            Assert.StartsWith("activity: Main", CurrentPhone.Execute("dialog negative"));
             CurrentPhone.Execute("back");
-            Assert.StartsWith("activity: (none)", CurrentPhone.Execute("dialog negative"));
+            Assert.StartsWith("activity: (none)", CurrentPhone.Execute("dialog positive"));
         }
     }
 }

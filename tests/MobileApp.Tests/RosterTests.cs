@@ -51,5 +51,19 @@ namespace MobileApp.Tests
             Assert.Equal("The date range must not be longer than 31 days. / [negative: OK]", Value(oScreen, "dialog"));
             Assert.Equal("lstRosterInformation: (no rows)", Lines(oScreen).Single(o => o.StartsWith("lstRosterInformation")));
         }
+
+        [Fact]
+        public void ViewDoesNothingWhenTheEmployeeListFailedToLoad()
+        {
+            SignIn("andi", "andi123");
+            CurrentServer.Stop();
+            string oScreen = CurrentPhone.Execute("menu MenuRosterInformation");
+            Assert.Equal("Could not connect to the server. / [negative: OK]", Value(oScreen, "dialog"));
+
+            CurrentPhone.Execute("dialog negative");
+            oScreen = CurrentPhone.Execute("click btnRosterInformationView");
+            Assert.DoesNotContain(Lines(oScreen), o => o.StartsWith("crash:") || o.StartsWith("progress:"));
+            Assert.Equal("lstRosterInformation: (no rows)", Lines(oScreen).Single(o => o.StartsWith("lstRosterInformation")));
+        }
     }
 }

@@ -39,7 +39,7 @@ namespace MobileApp.Tests
         protected string SignIn(string Username, string Password, bool StaySignedIn = false)
         {
             CurrentPhone.Start();
-            CurrentPhone.Execute("type edtServer 127.0.0.1:" + Port);
+            CurrentPhone.Execute("type edtServer http://127.0.0.1:" + Port);
             CurrentPhone.Execute("type edtUsername " + Username);
             CurrentPhone.Execute("type edtPassword " + Password);
             if (StaySignedIn)
@@ -53,7 +53,7 @@ namespace MobileApp.Tests
         protected string SwitchTo(string Username, string Password)
         {
             CurrentPhone.Execute("menu MenuLogout");
-            CurrentPhone.Execute("type edtServer 127.0.0.1:" + Port);
+            CurrentPhone.Execute("type edtServer http://127.0.0.1:" + Port);
             CurrentPhone.Execute("type edtUsername " + Username);
             CurrentPhone.Execute("type edtPassword " + Password);
             return CurrentPhone.Execute("click btnLogin");

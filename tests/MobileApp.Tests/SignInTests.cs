@@ -33,6 +33,19 @@ namespace MobileApp.Tests
         }
 
         [Fact]
+        public void AnAddressWithoutSchemeIsTriedOverHttpsOnly()
+        {
+            CurrentPhone.Start();
+            CurrentPhone.Execute("type edtServer 127.0.0.1:" + Port);
+            CurrentPhone.Execute("type edtUsername andi");
+            CurrentPhone.Execute("type edtPassword andi123");
+
+            string oScreen = CurrentPhone.Execute("click btnLogin");
+            Assert.StartsWith("activity: Login", oScreen);
+            Assert.Contains("dialog: Could not connect to the server. Check the server address and try again. / [positive: OK]", Lines(oScreen));
+        }
+
+        [Fact]
         public void StaySignedInSurvivesARestartUntilLogout()
         {
             SignIn("budi", "budi123", true);
