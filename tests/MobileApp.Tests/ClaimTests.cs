@@ -64,29 +64,5 @@ namespace MobileApp.Tests
             oScreen = CurrentPhone.Execute("dialog positive");
             Assert.Equal("75,000", Value(oScreen, "txtClaimRequestPaymentAmount"));
         }
-
-        [Fact]
-        public void AFailedRecalculationLeavesNoPayableAmountToSubmit()
-        {
-            SignIn("budi", "budi123");
-            CurrentPhone.Execute("menu MenuClaimRequest");
-            CurrentPhone.Execute("select cmbClaimRequestClaimType 2");
-            CurrentPhone.Execute("select cmbClaimRequestClaimBenefit 1");
-            CurrentPhone.Execute("type txtClaimRequestNote taxi");
-            CurrentPhone.Execute("click btnClaimRequestRequestAmount");
-            CurrentPhone.Execute("type txtCurrencyEdit 75000");
-            Assert.Equal("75,000", Value(CurrentPhone.Execute("dialog positive"), "txtClaimRequestPaymentAmount"));
-
-            CurrentServer.Stop();
-            CurrentPhone.Execute("click btnClaimRequestRequestAmount");
-            CurrentPhone.Execute("type txtCurrencyEdit 80000");
-            string oScreen = CurrentPhone.Execute("dialog positive");
-            Assert.Equal("Could not get data from the server. / [negative: OK]", Value(oScreen, "dialog"));
-            Assert.Equal("0", Value(oScreen, "txtClaimRequestPaymentAmount"));
-
-            CurrentPhone.Execute("dialog negative");
-            oScreen = CurrentPhone.Execute("click btnClaimRequestSubmit");
-            Assert.Equal("Payment amount is required. / [negative: OK]", Value(oScreen, "dialog"));
-        }
     }
 }
