@@ -475,10 +475,23 @@ namespace Android.App
                 return this;
             }
 
+            public Builder SetView(View oView)
+            {
+                CurrentDialog.CustomView = oView;
+                return this;
+            }
+
             public Builder SetPositiveButton(string Text, EventHandler<DialogClickEventArgs> Handler)
             {
                 CurrentDialog.PositiveButtonText = Text;
                 CurrentDialog.PositiveHandler = Handler;
+                return this;
+            }
+
+            public Builder SetNegativeButton(string Text, EventHandler<DialogClickEventArgs> Handler)
+            {
+                CurrentDialog.NegativeButtonText = Text;
+                CurrentDialog.NegativeHandler = Handler;
                 return this;
             }
 

@@ -63,70 +63,11 @@ namespace Android.Support.V7.App
         }
     }
 
-    public class AlertDialog : Dialog
+    /// <summary>The support library's alert dialog; its Builder is the platform one.</summary>
+    public class AlertDialog : Android.App.AlertDialog
     {
         public AlertDialog(Context oContext) : base(oContext)
         {
-        }
-
-        /// <summary>Fills in the one dialog that Create and Show return.</summary>
-        public class Builder
-        {
-            private readonly AlertDialog CurrentDialog;
-
-            public Builder(Context oContext)
-            {
-                CurrentDialog = new AlertDialog(oContext);
-            }
-
-            public Builder SetTitle(string Title)
-            {
-                CurrentDialog.Title = Title;
-                return this;
-            }
-
-            public Builder SetMessage(string Message)
-            {
-                CurrentDialog.Message = Message;
-                return this;
-            }
-
-            public Builder SetCancelable(bool Cancelable)
-            {
-                CurrentDialog.Cancelable = Cancelable;
-                return this;
-            }
-
-            public Builder SetView(View oView)
-            {
-                CurrentDialog.CustomView = oView;
-                return this;
-            }
-
-            public Builder SetPositiveButton(string Text, EventHandler<DialogClickEventArgs> Handler)
-            {
-                CurrentDialog.PositiveButtonText = Text;
-                CurrentDialog.PositiveHandler = Handler;
-                return this;
-            }
-
-            public Builder SetNegativeButton(string Text, EventHandler<DialogClickEventArgs> Handler)
-            {
-                CurrentDialog.NegativeButtonText = Text;
-                CurrentDialog.NegativeHandler = Handler;
-                return this;
-            }
-
-            public AlertDialog Create()
-            {
-                return CurrentDialog;
-            }
-
-            public AlertDialog Show()
-            {
-                CurrentDialog.Show();
-                return CurrentDialog;
-            }
         }
     }
 }
