@@ -186,7 +186,7 @@ namespace MivaDex
 
 								if (Row["Name"] != DBNull.Value)
 								{
-									lblPermitLeaveLeaveBalanceName.Text = (string)BaseSharedLibrary.ConvertString(Row["Name"]);
+									lblPermitLeaveLeaveBalanceName.Text = BaseSharedLibrary.ConvertString(Row["Name"]);
 								}
 								else
 								{
@@ -197,7 +197,7 @@ namespace MivaDex
 
 								if (Row["Debt"] != DBNull.Value)
 								{
-									lblPermitLeaveLeaveBalanceDebt.Text = (string)BaseSharedLibrary.ConvertString(Row["Debt"]);
+									lblPermitLeaveLeaveBalanceDebt.Text = BaseSharedLibrary.ConvertString(Row["Debt"]);
 								}
 								else
 								{
@@ -206,7 +206,7 @@ namespace MivaDex
 
 								if (Row["Emerge"] != DBNull.Value)
 								{
-									lblPermitLeaveLeaveBalanceEmerge.Text = (string)BaseSharedLibrary.ConvertString(Row["Emerge"]);
+									lblPermitLeaveLeaveBalanceEmerge.Text = BaseSharedLibrary.ConvertString(Row["Emerge"]);
 								}
 								else
 								{
@@ -215,7 +215,7 @@ namespace MivaDex
 
 								if (Row["Request"] != DBNull.Value)
 								{
-									lblPermitLeaveLeaveBalanceRequest.Text = (string)BaseSharedLibrary.ConvertString(Row["Request"]);
+									lblPermitLeaveLeaveBalanceRequest.Text = BaseSharedLibrary.ConvertString(Row["Request"]);
 								}
 								else
 								{
@@ -224,7 +224,7 @@ namespace MivaDex
 
 								if (Row["Remaining"] != DBNull.Value)
 								{
-									lblPermitLeaveLeaveBalanceRemaining.Text = (string)BaseSharedLibrary.ConvertString(Row["Remaining"]);
+									lblPermitLeaveLeaveBalanceRemaining.Text = BaseSharedLibrary.ConvertString(Row["Remaining"]);
 								}
 								else
 								{
@@ -618,7 +618,7 @@ namespace MivaDex
 
 								if (Row["DateInfo"] != DBNull.Value)
 								{
-									lblScheduleDate.Text = (string)BaseSharedLibrary.ConvertString(Row["DateInfo"]);
+									lblScheduleDate.Text = BaseSharedLibrary.ConvertString(Row["DateInfo"]);
 								}
 								else
 								{
@@ -627,7 +627,7 @@ namespace MivaDex
 
 								if (Row["WorkingShiftInfo"] != DBNull.Value)
 								{
-									lblSchedule.Text = (string)BaseSharedLibrary.ConvertString(Row["WorkingShiftInfo"]);
+									lblSchedule.Text = BaseSharedLibrary.ConvertString(Row["WorkingShiftInfo"]);
 								}
 								else
 								{
@@ -636,7 +636,7 @@ namespace MivaDex
 
 								if (Row["PermitLeaveInfo"] != DBNull.Value)
 								{
-									lblSchedulePermitLeave.Text = (string)BaseSharedLibrary.ConvertString(Row["PermitLeaveInfo"]);
+									lblSchedulePermitLeave.Text = BaseSharedLibrary.ConvertString(Row["PermitLeaveInfo"]);
 								}
 								else
 								{
@@ -645,7 +645,7 @@ namespace MivaDex
 
 								if (Row["AttendanceInfo"] != DBNull.Value)
 								{
-									lblScheduleAttendance.Text = (string)BaseSharedLibrary.ConvertString(Row["AttendanceInfo"]);
+									lblScheduleAttendance.Text = BaseSharedLibrary.ConvertString(Row["AttendanceInfo"]);
 								}
 								else
 								{
@@ -654,7 +654,7 @@ namespace MivaDex
 
 								if (Row["OvertimeInfo"] != DBNull.Value)
 								{
-									lblScheduleOvertime.Text = (string)BaseSharedLibrary.ConvertString(Row["OvertimeInfo"]);
+									lblScheduleOvertime.Text = BaseSharedLibrary.ConvertString(Row["OvertimeInfo"]);
 								}
 								else
 								{

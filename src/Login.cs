@@ -76,7 +76,7 @@ namespace MivaDex
 
         void cmbLanguage_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            Language oSelectedLanguage = BaseSharedLibrary.Cast(((Spinner)FindViewById<Spinner>(Resource.Id.cmbLanguage)).SelectedItem) as Language;
+            Language oSelectedLanguage = BaseSharedLibrary.Cast(FindViewById<Spinner>(Resource.Id.cmbLanguage).SelectedItem) as Language;
             if (oSelectedLanguage != null)
             {
                 if (CurrentLanguage == null || oSelectedLanguage.Name != CurrentLanguage.Name)
