@@ -147,14 +147,12 @@ namespace MivaDex
                 TextView tvType = CurrentView.FindViewById<TextView>(Resource.Id.tvListViewRequestHistoryType); //mengasosiasikan TextView dengan RequestHistoryType
                 TextView tvOwner = CurrentView.FindViewById<TextView>(Resource.Id.tvListViewRequestHistoryOwner); //mengasosiasikan TextView dengan RequestHistoryOwner
                 TextView tvInfo = CurrentView.FindViewById<TextView>(Resource.Id.tvListViewRequestHistoryInfo); //mengasosiasikan TextView dengan RequestHistoryInfo
-                // The field keeps the name tvMyApproval but is bound to the last-approver view of
-                // this layout.
-                TextView tvMyApproval = CurrentView.FindViewById<TextView>(Resource.Id.tvListViewRequestHistoryLastApprover); //mengasosiasikan TextView dengan RequestHistoryLastApprover
+                TextView tvLastApprover = CurrentView.FindViewById<TextView>(Resource.Id.tvListViewRequestHistoryLastApprover); //mengasosiasikan TextView dengan RequestHistoryLastApprover
                 TextView tvStatus = CurrentView.FindViewById<TextView>(Resource.Id.tvListViewRequestHistoryStatus); //mengasosiasikan TextView dengan RequestHistoryStatus
                 tvType.Text = oRequestHistory.Type;
                 tvOwner.Text = oRequestHistory.CreatedBy;
                 tvInfo.Text = oRequestHistory.TransactionSummary;
-                tvMyApproval.Text = oRequestHistory.LastApprover;
+                tvLastApprover.Text = oRequestHistory.LastApprover;
                 tvStatus.Text = oRequestHistory.Status;
             }
             catch

@@ -297,7 +297,7 @@ namespace MivaDex
                         String Message = string.Empty;
                         Message = this.TransactionSuccessMessage(TransactionSummary, TransactionNo, Status, NextApproval);
 
-                        TextView CurrentStartDate = View.FindViewById<TextView>(Resource.Id.LblOTDate);
+                        TextView CurrentNote = View.FindViewById<TextView>(Resource.Id.LblOTDate);
                         CheckBox CurrentOnCheck = View.FindViewById<CheckBox>(Resource.Id.CheckOTOn);
                         CheckBox CurrentOffCheck = View.FindViewById<CheckBox>(Resource.Id.CheckOTOff);
                         EditText CurrentOnStartHourText = View.FindViewById<EditText>(Resource.Id.PickerOTOnHourStart);
@@ -320,7 +320,7 @@ namespace MivaDex
                         // date label.
                         CurrentOnCheck.Checked = false;
                         CurrentOffCheck.Checked = false;
-                        CurrentStartDate.Text = string.Empty;
+                        CurrentNote.Text = string.Empty;
                         CurrentOnStartHourText.Text = string.Empty;
                         CurrentOnStartMinuteText.Text = string.Empty;
                         CurrentOnEndHourText.Text = string.Empty;
@@ -349,7 +349,7 @@ namespace MivaDex
         /// </summary>
         void BtnOvertimeRequestSubmit_Click(object sender, EventArgs e)
         {
-            TextView CurrentStart = View.FindViewById<TextView>(Resource.Id.LblOTDate);
+            TextView CurrentNote = View.FindViewById<TextView>(Resource.Id.LblOTDate);
             EditText CurrentOnStartHourText = View.FindViewById<EditText>(Resource.Id.PickerOTOnHourStart);
             EditText CurrentOnStartMinuteText = View.FindViewById<EditText>(Resource.Id.PickerOTOnMinuteStart);
             EditText CurrentOnEndHourText = View.FindViewById<EditText>(Resource.Id.PickerOTOnHourEnd);
@@ -406,7 +406,7 @@ namespace MivaDex
 
             // This label must have text before anything else is checked. The same text is sent as
             // Note.
-            if (CurrentStart.Text == string.Empty)
+            if (CurrentNote.Text == string.Empty)
             {
                 ShowMessage(string.Format(this.Resources.GetText(Resource.String.msg_0333), this.Resources.GetText(Resource.String.lbl_0822)));
                 Validated = false;
@@ -490,7 +490,7 @@ namespace MivaDex
                     }
                 }
 
-                CurrentRow["Note"] = CurrentStart.Text;
+                CurrentRow["Note"] = CurrentNote.Text;
                 CurrentTable.Rows.Add(CurrentRow);
 
                 // The dialog stays up until OvertimeRequestCompleted hides it.

@@ -120,9 +120,9 @@ namespace MivaDex
                 // The inflated view is kept by the lambda so the comment typed in it can be read
                 // when Yes is pressed.
                 View PopUp = li.Inflate(Resource.Layout.DialogTitleComment, null);
-                TextView tltle = PopUp.FindViewById<TextView>(Resource.Id.TextViewTitle);
-                tltle.Text = Resources.GetText(Resource.String.message_deny);
-                tltle.SetTextColor(Color.ParseColor("#FFD4383E"));
+                TextView title = PopUp.FindViewById<TextView>(Resource.Id.TextViewTitle);
+                title.Text = Resources.GetText(Resource.String.message_deny);
+                title.SetTextColor(Color.ParseColor("#FFD4383E"));
                 AlertDialog.Builder alert = new AlertDialog.Builder(Activity);
                 alert.SetCancelable(false);
                 // Yes is placed on the negative button and No on the positive, matching the recall
@@ -152,9 +152,9 @@ namespace MivaDex
             {
                 LayoutInflater li = (LayoutInflater)Activity.GetSystemService(Android.Content.Context.LayoutInflaterService);
                 View PopUp = li.Inflate(Resource.Layout.DialogTitleComment, null);
-                TextView tltle = PopUp.FindViewById<TextView>(Resource.Id.TextViewTitle);
-                tltle.Text = Resources.GetText(Resource.String.message_approve);
-                tltle.SetTextColor(Color.ParseColor("#FF2B5724"));
+                TextView title = PopUp.FindViewById<TextView>(Resource.Id.TextViewTitle);
+                title.Text = Resources.GetText(Resource.String.message_approve);
+                title.SetTextColor(Color.ParseColor("#FF2B5724"));
                 AlertDialog.Builder alert = new AlertDialog.Builder(Activity);
                 alert.SetCancelable(false);
                 alert.SetNegativeButton(Resources.GetText(Resource.String.message_yes), (senderAlert, args) =>

@@ -114,20 +114,20 @@ namespace MivaDex
                         // the property keeps its default value.
                         foreach (DataRow oRowView in oDataSet.Tables[1].Rows)
                         {
-                            var oGeneric = new EmployeeTransaction();
+                            var oEmployeeTransaction = new EmployeeTransaction();
 
-                            if (oRowView["Id"] != DBNull.Value) { oGeneric.Id = BaseSharedLibrary.ConvertGuid(oRowView["Id"]); }
-                            if (oRowView["Fullname"] != DBNull.Value) { oGeneric.Fullname = BaseSharedLibrary.ConvertString(oRowView["Fullname"]); }
+                            if (oRowView["Id"] != DBNull.Value) { oEmployeeTransaction.Id = BaseSharedLibrary.ConvertGuid(oRowView["Id"]); }
+                            if (oRowView["Fullname"] != DBNull.Value) { oEmployeeTransaction.Fullname = BaseSharedLibrary.ConvertString(oRowView["Fullname"]); }
 
-                            lstEmployeeTransaction.Add(oGeneric);
+                            lstEmployeeTransaction.Add(oEmployeeTransaction);
                         }
 
                         var spnRosterInformationEmployeeTransaction = View.FindViewById<Spinner>(Resource.Id.spnRosterInformationEmployeeTransaction);
 
                         // ArrayAdapter shows each item using its ToString text.
-                        var oAdapterPackage = new ArrayAdapter(View.Context, Android.Resource.Layout.SimpleSpinnerDropDownItem, lstEmployeeTransaction);
-                        oAdapterPackage.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-                        spnRosterInformationEmployeeTransaction.Adapter = oAdapterPackage;
+                        var oAdapterEmployeeTransaction = new ArrayAdapter(View.Context, Android.Resource.Layout.SimpleSpinnerDropDownItem, lstEmployeeTransaction);
+                        oAdapterEmployeeTransaction.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
+                        spnRosterInformationEmployeeTransaction.Adapter = oAdapterEmployeeTransaction;
                     }
                 });
             }
@@ -225,9 +225,9 @@ namespace MivaDex
                             btnRosterInformationShow.Visibility = ViewStates.Visible;
                         };
 
-                        var lstRosterInformation1 = View.FindViewById<ListView>(Resource.Id.lstRosterInformation);
+                        var lvRosterInformation = View.FindViewById<ListView>(Resource.Id.lstRosterInformation);
                         var oAdapter = new AdapterRosterInformation(View.Context, lstRosterInformation);
-                        lstRosterInformation1.Adapter = oAdapter;
+                        lvRosterInformation.Adapter = oAdapter;
                         
                     }
                 });

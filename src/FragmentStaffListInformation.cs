@@ -79,9 +79,9 @@ namespace MivaDex
 
                         // Unlike the other screens there is no empty-state toggle; an empty result
                         // leaves an empty list.
-                        ListView ListViewLeave = View.FindViewById<ListView>(Resource.Id.ListViewLeave);
-                        AdapterStaffListInformation adapterLeave = new AdapterStaffListInformation(View.Context, datas);
-                        ListViewLeave.Adapter = adapterLeave;
+                        ListView ListViewStaffList = View.FindViewById<ListView>(Resource.Id.ListViewLeave);
+                        AdapterStaffListInformation adapterStaffList = new AdapterStaffListInformation(View.Context, datas);
+                        ListViewStaffList.Adapter = adapterStaffList;
                     }
                 });
             }

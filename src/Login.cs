@@ -94,10 +94,10 @@ namespace MivaDex
             sharedPreferencesEditor.PutString("LanguageCode", LanguageCode);
             sharedPreferencesEditor.PutString("CountryCode", CountryCode);
             sharedPreferencesEditor.Commit();
-            var LanguageCode1 = sharedPreferences.GetString("LanguageCode", string.Empty);
-            var CountryCode1 = sharedPreferences.GetString("CountryCode", string.Empty);
+            var SavedLanguageCode = sharedPreferences.GetString("LanguageCode", string.Empty);
+            var SavedCountryCode = sharedPreferences.GetString("CountryCode", string.Empty);
 
-            if (LanguageCode == LanguageCode1 && CountryCode == CountryCode1)
+            if (LanguageCode == SavedLanguageCode && CountryCode == SavedCountryCode)
             {
                 this.Recreate();
             }
