@@ -69,8 +69,8 @@ namespace MivaDex
                 CmbAttendanceRequestRangeType.ItemSelected -= CmbAttendanceRequestRangeType_ItemSelected;
                 CmbAttendanceRequestRangeType.ItemSelected += CmbAttendanceRequestRangeType_ItemSelected;
                 // The range type spinner is built from the RangeType enum; position 0 must be the
-                // single date entry (Id 0), because resets select position 0 and submit treats Id
-                // 0 as single date.
+                // single date entry (RangeType.Single), because resets select position 0 and
+                // submit treats RangeType.Single as a single date.
                 List<DataEnum> rangeTypeList = GetDataEnumList<RangeType>();
                 var adapterRangeType = new ArrayAdapter(view.Context, Android.Resource.Layout.SimpleSpinnerDropDownItem, rangeTypeList);
                 adapterRangeType.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
@@ -112,7 +112,7 @@ namespace MivaDex
         }
 
         /// <summary>
-        /// Range type Id 1 means a date range: the end date row is shown and the first date is
+        /// RangeType.Range means a date range: the end date row is shown and the first date is
         /// labelled as start date; any other value, or none, hides it.
         /// </summary>
         private void SetRangeType()
@@ -121,7 +121,7 @@ namespace MivaDex
             TextView TxtAttendanceRequestDate = (TextView)View.FindViewById(Resource.Id.TxtAttendanceRequestDate);
             LinearLayout LinAttendanceRequestEndDate = (LinearLayout)View.FindViewById(Resource.Id.LinAttendanceRequestEndDate);
             DataEnum rangeType = BaseSharedLibrary.Cast(CmbAttendanceRequestRangeType.SelectedItem) as DataEnum;
-            if (rangeType != null && rangeType.Id == 1)
+            if (rangeType != null && rangeType.Id == (int)RangeType.Range)
             {
                 LinAttendanceRequestEndDate.Visibility = ViewStates.Visible;
                 TxtAttendanceRequestDate.Text = Resources.GetText(Resource.String.StartDate);
@@ -226,7 +226,7 @@ namespace MivaDex
             }
             // rangeType is dereferenced without a null check here and below, so the range spinner
             // must always have an adapter with items before submit.
-            if (rangeType.Id == 1) //Sesuai Range Tanggal
+            if (rangeType.Id == (int)RangeType.Range)
             {
                 // Equal start and end dates are accepted; only an end date before the start is
                 // rejected.
@@ -252,7 +252,7 @@ namespace MivaDex
             dr["Date"] = CurrentDateRequested;
             // For a single date the end date equals the start date, so the server always receives
             // both columns filled.
-            if (rangeType.Id == 0) //Sesuai Tanggal
+            if (rangeType.Id == (int)RangeType.Single)
             {
                 dr["EndDate"] = CurrentDateRequested;
             }
