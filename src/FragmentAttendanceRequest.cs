@@ -141,7 +141,6 @@ namespace MivaDex
         private void CmbAttendanceRequestAttendanceCode_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
             Spinner CmbAttendanceRequestAttendanceCode = (Spinner)View.FindViewById(Resource.Id.CmbAttendanceRequestAttendanceCode);
-            TextView TxtAttendanceRequestNote = (TextView)View.FindViewById(Resource.Id.TxtAttendanceRequestNote);
             AttendanceCode attendanceCode = BaseSharedLibrary.Cast(CmbAttendanceRequestAttendanceCode.SelectedItem) as AttendanceCode;
             if (attendanceCode != null)
             {

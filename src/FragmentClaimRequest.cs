@@ -290,7 +290,7 @@ namespace MivaDex
 
             alertDialogBuilder.SetView(alertDialogView);
 
-            var alertDialog = alertDialogBuilder.Create();
+            alertDialogBuilder.Create();
             Window window = alertDialogBuilder.Show().Window;
             // Forces the soft keyboard open so the amount can be typed straight away.
             window.SetSoftInputMode(SoftInput.StateAlwaysVisible);

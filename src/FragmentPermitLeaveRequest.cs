@@ -247,7 +247,6 @@ namespace MivaDex
 			LinearLayout llLeaveBalanceDetail = View.FindViewById<LinearLayout>(Resource.Id.llLeaveBalanceDetail);
 
 			Spinner cmbPermitLeaveRequestPermitLeaveCode = View.FindViewById<Spinner>(Resource.Id.cmbPermitLeaveRequestPermitLeaveCode);
-			TextView txtPermitLeaveRequestNotes = View.FindViewById<TextView>(Resource.Id.txtPermitLeaveRequestNotes);
 
 			AttendanceCode CurrentAttendanceCode = BaseSharedLibrary.Cast(cmbPermitLeaveRequestPermitLeaveCode.SelectedItem) as AttendanceCode;
 

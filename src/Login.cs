@@ -46,8 +46,6 @@ namespace MivaDex
 
             SetContentView(Resource.Layout.Login);
 
-            var Parameter = Intent.GetStringExtra("Id");
-
             var oBtnLogin = FindViewById<Button>(Resource.Id.btnLogin);
             oBtnLogin.Click += BtnLogin_Click;
 
